@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.Reflection;
+using System.ComponentModel;
+using Nucleo.Reflection;
+using Nucleo.Data;
+
+namespace Nucleo.Linq
+{
+    /// <summary>
+    /// The linq data set converter
+    /// </summary>
+    public static class LinqDataSetConverter
+    {
+        /// <summary>
+        /// Creates the linq object.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="dataRow">The data row.</param>
+        /// <returns></returns>
+        public static T CreateLinqObject<T>(DataRow dataRow) where T: class, INotifyPropertyChanged
+        {
+            // T needs a public parameterless constructor, or this throws MissingMethodException.
+            T linqInstance = (T)Activator.CreateInstance(typeof(T));
+
+            SetObjectProperties(linqInstance, dataRow);
+
+            return linqInstance;
+        }
+
+        /// <summary>
+        /// Copies the data.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="linqTable">The linq table.</param>
+        /// <returns></returns>
+        public static DataTable CopyData<T>(Table<T> linqTable) where T : class, INotifyPropertyChanged
+        {
+            DataTable table = new DataTable();
+
+            return table;
+        }
+
+        /// <summary>
+        /// Sets the object properties.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="linqInstance">The linq instance.</param>
+        /// <param name="dataRow">The data row.</param>
+        private static void SetObjectProperties<T>(T linqInstance, DataRow dataRow) where T : class, INotifyPropertyChanged
+        {
+            Type baseType = typeof(T);
+            // set properties
+            PropertyInfo[] properties = baseType.GetProperties();
+            foreach (PropertyInfo property in properties)
+            {
+                // Only properties marked with ColumnAttribute are filled; the others keep their
+                // default values.
+                object[] attributes = property.GetCustomAttributes(typeof(ColumnAttribute), true);
+
+                if (attributes.Length > 0)
+                {
+                    ColumnAttribute column = (ColumnAttribute)attributes[0];
+
+                    // Column.Name must be set explicitly on the attribute; a null name makes the
+                    // row lookup fail.
+                    object value = dataRow.GetValue(column.Name);
+                    // The raw cell value is assigned as is, so DBNull or a type that differs from
+                    // the property's type throws ArgumentException.
+                    property.SetValue(linqInstance, dataRow[column.Name], null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Updates the objects.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="context">The context.</param>
+        /// <param name="table">The table.</param>
+        public static void UpdateObjects<T>(DataContext context, DataTable table) where T: class, INotifyPropertyChanged
+        {
+            Table<T> data = context.GetTable<T>();
+            // The type must expose a single primary key property, whose column name is then used
+            // to match rows.
+            PropertyInfo pk = typeof(T).GetSinglePrimaryKey();
+            // As above, the key's ColumnAttribute must give a Name for rows to be looked up.
+            string compare = pk.GetAttribute<ColumnAttribute>(true).Name;
+
+            foreach (DataRow row in table.Rows)
+            {
+                T business = data.FindObjectWithKey(row[compare]);
+            }
+        }
+
+        public static void UpdateObjects<T>(DataContext context, DataSet set, int tableIndex) where T : class, INotifyPropertyChanged
+        {
+            // An out-of-range index throws IndexOutOfRangeException from the table collection.
+            UpdateObjects<T>(context, set.Tables[tableIndex]);
+        }
+
+        public static void UpdateObjects<T>(DataContext context, DataSet set, string tableName) where T : class, INotifyPropertyChanged
+        {
+            // An unknown table name returns null from the table collection, so the failure shows
+            // up later in UpdateObjects.
+            UpdateObjects<T>(context, set.Tables[tableName]);
+        }
+    }
+}
