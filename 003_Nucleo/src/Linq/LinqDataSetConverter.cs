@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
+using System.Linq;
 using System.Reflection;
 using System.ComponentModel;
 using Nucleo.Reflection;
@@ -39,6 +41,21 @@ namespace Nucleo.Linq
         public static DataTable CopyData<T>(Table<T> linqTable) where T : class, INotifyPropertyChanged
         {
             DataTable table = new DataTable();
+            List<PropertyInfo> columns = new List<PropertyInfo>();
+
+            // A column for each mapped property, typed by the property (a Nullable<> one by its
+            // underlying type), then a row for each entity with null as DBNull.
+            foreach (PropertyInfo property in typeof(T).GetProperties())
+            {
+                ColumnAttribute column = property.GetAttribute<ColumnAttribute>(true);
+                if (column == null) continue;
+
+                columns.Add(property);
+                table.Columns.Add(column.Name ?? property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+            }
+
+            foreach (T item in linqTable)
+                table.Rows.Add(columns.Select(p => p.GetValue(item, null) ?? DBNull.Value).ToArray());
 
             return table;
         }
@@ -64,12 +81,11 @@ namespace Nucleo.Linq
                 {
                     ColumnAttribute column = (ColumnAttribute)attributes[0];
 
-                    // Column.Name must be set explicitly on the attribute; a null name makes the
-                    // row lookup fail.
-                    object value = dataRow.GetValue(column.Name);
-                    // The raw cell value is assigned as is, so DBNull or a type that differs from
-                    // the property's type throws ArgumentException.
-                    property.SetValue(linqInstance, dataRow[column.Name], null);
+                    // Without a Name the column maps to the property's own name, as in LINQ to SQL.
+                    object value = dataRow.GetValue(column.Name ?? property.Name);
+                    // DBNull arrives as null; a type that differs from the property's type throws
+                    // ArgumentException.
+                    property.SetValue(linqInstance, value, null);
                 }
             }
         }
@@ -86,12 +102,16 @@ namespace Nucleo.Linq
             // The type must expose a single primary key property, whose column name is then used
             // to match rows.
             PropertyInfo pk = typeof(T).GetSinglePrimaryKey();
-            // As above, the key's ColumnAttribute must give a Name for rows to be looked up.
-            string compare = pk.GetAttribute<ColumnAttribute>(true).Name;
+            // As above, a key column without a Name is the property's own name.
+            string compare = pk.GetAttribute<ColumnAttribute>(true).Name ?? pk.Name;
 
+            // Each row's entity is found by key and given the row's values; rows without an
+            // entity are skipped, and the caller's SubmitChanges saves the changes.
             foreach (DataRow row in table.Rows)
             {
                 T business = data.FindObjectWithKey(row[compare]);
+                if (business != null)
+                    SetObjectProperties(business, row);
             }
         }
 
