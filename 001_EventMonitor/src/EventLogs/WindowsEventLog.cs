@@ -11,7 +11,7 @@ namespace EventMonitor.EventLogs
 			EventLog log = GetEventLogs().Single(i => i.Log == logName);
 			List<EventLogEntry> retVal = new List<EventLogEntry>();
 
-			// Every entry is read into a new list; no record limit is applied here.
+			// Every entry is read into a new list; the caller limits how many it shows.
 			foreach (EventLogEntry entry in log.Entries)
 				retVal.Add(entry);
 

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Diagnostics;
+using System.Linq;
 using EventMonitor.EventLogs;
 using System.Windows.Controls;
 
@@ -21,8 +22,9 @@ namespace EventMonitor.Windows
 			if (log == null)
 				return;
 
-			// All entries of the chosen log are loaded in one call.
-			this.EventsList.ItemsSource = WindowsEventLog.GetEventLogEntries(log);
+			// At most the Options record count of entries is shown; 0 or less shows all.
+			int count = ((App) App.Current).ResultFilterRecordCount;
+			this.EventsList.ItemsSource = WindowsEventLog.GetEventLogEntries(log).Take(count > 0 ? count : int.MaxValue).ToList();
 		}
 	}
 }

@@ -27,12 +27,12 @@ namespace EventMonitor.Windows
 		{
 			try
 			{
-				// All rows are read at once, and the adapter opens and closes the connection
-				// itself.
+				// At most the Options record count of rows is read (0, for a count of 0 or less,
+				// reads all), and the adapter opens and closes the connection itself.
 				using (DbDataAdapter adapter = new SqlDataAdapter("select * from aspnet_WebEvent_Events", DatabaseSelector.ConnectionString))
 				{
 					DataTable dt = new DataTable();
-					adapter.Fill(dt);
+					adapter.Fill(0, Math.Max(((App) App.Current).ResultFilterRecordCount, 0), dt);
 					WebEventItems.ItemsSource = dt.DefaultView;
 				}
 
