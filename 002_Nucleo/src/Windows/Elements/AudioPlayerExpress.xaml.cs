@@ -24,8 +24,7 @@ namespace Nucleo.Windows.Elements
         }
 
         /// <summary>
-        /// The source is set only once, so changing Url after the first play has no effect on the
-        /// media player.
+        /// A new Url replaces the source; the same Url resumes where Pause left it.
         /// </summary>
         public void Play()
         {
@@ -36,7 +35,7 @@ namespace Nucleo.Windows.Elements
                     // Playing needs a Url; with none set this throws instead of playing nothing.
                     throw new ArgumentNullException("Url");
                 }
-                if (this.MediaPlayer.Source == null)
+                if (this.MediaPlayer.Source != this.Url)
                 {
                     this.MediaPlayer.Source = this.Url;
                 }

@@ -157,8 +157,9 @@ namespace Nucleo.Windows.Elements
         {
             get
             {
-                // With no type chosen this is false, so the database name is used as a catalog.
-                return ((this.DatabaseTypeBox.SelectedValue != null) && !this.DatabaseTypeBox.SelectedValue.ToString().EndsWith("_D"));
+                // The database file type (tag ending in "_D") is attached; with no type chosen this
+                // is false, so the database name is used as a catalog.
+                return ((this.DatabaseTypeBox.SelectedValue != null) && this.DatabaseTypeBox.SelectedValue.ToString().EndsWith("_D"));
             }
         }
 
@@ -167,8 +168,8 @@ namespace Nucleo.Windows.Elements
             get
             {
                 // With nothing chosen, Windows sign-in is assumed; otherwise the check looks for
-                // "Windows" in the selected item's text.
-                return ((this.AuthenticationBox.SelectedItem == null) || this.AuthenticationBox.SelectedItem.ToString().Contains("Windows"));
+                // "Windows" in the selected item's content.
+                return ((this.AuthenticationBox.SelectedItem == null) || ((ContentControl) this.AuthenticationBox.SelectedItem).Content.ToString().Contains("Windows"));
             }
         }
 

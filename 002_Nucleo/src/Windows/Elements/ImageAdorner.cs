@@ -42,16 +42,5 @@ namespace Nucleo.Windows.Elements
                 this._image = value;
             }
         }
-
-        /// <summary>
-        /// Reports one visual child whatever the content.
-        /// </summary>
-        protected override int VisualChildrenCount
-        {
-            get
-            {
-                return 1;
-            }
-        }
     }
 }
