@@ -4,6 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using Nucleo.Reflection;
 
 namespace Nucleo.Linq
 {
@@ -20,8 +21,11 @@ namespace Nucleo.Linq
         /// <exception cref="T:System.InvalidOperationException">The type has no primary key, or more than one.</exception>
         public static PropertyInfo GetSinglePrimaryKey(this Type type)
         {
-            PropertyInfo[] keys = type.GetProperties().Where(p => p.GetCustomAttributes(typeof(ColumnAttribute), true)
-                .Cast<ColumnAttribute>().Any(c => c.IsPrimaryKey)).ToArray();
+            PropertyInfo[] keys = type.GetProperties().Where(p =>
+            {
+                ColumnAttribute column = p.GetAttribute<ColumnAttribute>(true);
+                return column != null && column.IsPrimaryKey;
+            }).ToArray();
             if (keys.Length != 1) throw new InvalidOperationException("The type " + type.Name + " does not have a single primary key.");
 
             return keys[0];
