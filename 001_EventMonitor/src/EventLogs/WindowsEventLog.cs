@@ -12,8 +12,10 @@ namespace EventMonitor.EventLogs
 			List<EventLogEntry> retVal = new List<EventLogEntry>();
 
 			// Every entry is read into a new list; the caller limits how many it shows.
-			foreach (EventLogEntry entry in log.Entries)
-				retVal.Add(entry);
+			// The log is closed once read, so its read handle doesn't outlive the call.
+			using (log)
+				foreach (EventLogEntry entry in log.Entries)
+					retVal.Add(entry);
 
 			return retVal;
 		}
