@@ -68,10 +68,7 @@ namespace Nucleo.Linq
         /// <param name="dataRow">The data row.</param>
         private static void SetObjectProperties<T>(T linqInstance, DataRow dataRow) where T : class, INotifyPropertyChanged
         {
-            Type baseType = typeof(T);
-            // set properties
-            PropertyInfo[] properties = baseType.GetProperties();
-            foreach (PropertyInfo property in properties)
+            foreach (PropertyInfo property in typeof(T).GetProperties())
             {
                 // Only properties marked with ColumnAttribute are filled; the others keep their
                 // default values.
@@ -103,13 +100,13 @@ namespace Nucleo.Linq
             // to match rows.
             PropertyInfo pk = typeof(T).GetSinglePrimaryKey();
             // As above, a key column without a Name is the property's own name.
-            string compare = pk.GetAttribute<ColumnAttribute>(true).Name ?? pk.Name;
+            string keyColumn = pk.GetAttribute<ColumnAttribute>(true).Name ?? pk.Name;
 
             // Each row's entity is found by key and given the row's values; rows without an
             // entity are skipped, and the caller's SubmitChanges saves the changes.
             foreach (DataRow row in table.Rows)
             {
-                T business = data.FindObjectWithKey(row[compare]);
+                T business = data.FindObjectWithKey(row[keyColumn]);
                 if (business != null)
                     SetObjectProperties(business, row);
             }

@@ -29,9 +29,9 @@ namespace Nucleo.Windows.Elements
                 {
                     // Each authentication item's Tag must hold "True" or "False"; a true value
                     // means Windows sign-in, which turns off the user and password boxes.
-                    bool flag = bool.Parse(addedItem.Tag.ToString());
-                    this.UserIDBox.IsEnabled = !flag;
-                    this.PasswordBox.IsEnabled = !flag;
+                    bool windowsAuthentication = bool.Parse(addedItem.Tag.ToString());
+                    this.UserIDBox.IsEnabled = !windowsAuthentication;
+                    this.PasswordBox.IsEnabled = !windowsAuthentication;
                 }
             }
         }
@@ -68,8 +68,8 @@ namespace Nucleo.Windows.Elements
             {
                 // Assumes every item in this box is a ComboBoxItem with a Tag; a tag ending in
                 // "_D" shows the file browse button.
-                string str = ((ComboBoxItem) e.AddedItems[0]).Tag.ToString();
-                this.DatabaseBrowseButton.Visibility = str.EndsWith("_D") ? Visibility.Visible : Visibility.Hidden;
+                string tag = ((ComboBoxItem) e.AddedItems[0]).Tag.ToString();
+                this.DatabaseBrowseButton.Visibility = tag.EndsWith("_D") ? Visibility.Visible : Visibility.Hidden;
             }
         }
 
